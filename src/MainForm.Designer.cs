@@ -108,6 +108,8 @@ namespace SanitizerApp {
             this.lvItems.ThumbnailSize = new System.Drawing.Size(32, 32);
             this.lvItems.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lvItems_MouseClick);
             this.lvItems.DropFiles += new Manina.Windows.Forms.DropFilesEventHandler(this.lvItems_DropFiles);
+            this.lvItems.DragEnter += new System.Windows.Forms.DragEventHandler(this.lvItems_DragEnter);
+            this.lvItems.KeyUp += new System.Windows.Forms.KeyEventHandler(this.lvItems_KeyUp);
             this.lvItems.Resize += new System.EventHandler(this.lvItems_Resize);
             // 
             // selectrFolderToolStripMenuItem

@@ -39,6 +39,8 @@ namespace SanitizerApp {
         {
             if (demoChecked)
                 return;
+            // Set before the prompt, whose own message loop raises Idle again.
+            demoChecked = true;
 
             // Check trial period
             this.Text = this.Text + " - Trial Version";
@@ -84,8 +86,6 @@ namespace SanitizerApp {
             // An ended trial closes the form whichever button was pressed.
             if (Days <= 0)
                 Close();
-
-            demoChecked = true;
         }
 
         private void lvItems_DragEnter(object sender, DragEventArgs e)
