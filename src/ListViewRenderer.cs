@@ -164,12 +164,15 @@ namespace SanitizerApp {
                     bounds.Width - 2 * ItemPadding.Width, 1);
                 // Both separators fade from their color at the left to transparent at the right.
                 // The light line one pixel above the dark one gives an etched look.
-                using (Pen thinDarkPen = new Pen(new LinearGradientBrush(rLine,
+                // A pen does not dispose the brush it was made from, so each brush has its own using.
+                using (LinearGradientBrush darkBrush = new LinearGradientBrush(rLine,
                     Color.FromArgb(185, 185, 185),
-                    Color.Transparent, LinearGradientMode.Horizontal)))
-                using (Pen thinLightPen = new Pen(new LinearGradientBrush(rLine,
+                    Color.Transparent, LinearGradientMode.Horizontal))
+                using (LinearGradientBrush lightBrush = new LinearGradientBrush(rLine,
                     Color.FromArgb(255, 255, 255),
-                    Color.Transparent, LinearGradientMode.Horizontal)))
+                    Color.Transparent, LinearGradientMode.Horizontal))
+                using (Pen thinDarkPen = new Pen(darkBrush))
+                using (Pen thinLightPen = new Pen(lightBrush))
                 {
                     g.DrawLine(thinDarkPen, rLine.Left, rLine.Top, rLine.Right, rLine.Top);
                     g.DrawLine(thinLightPen, rLine.Left, rLine.Top - 1, rLine.Right, rLine.Top - 1);

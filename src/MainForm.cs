@@ -179,13 +179,19 @@ namespace SanitizerApp {
 
                         // Create temporary files
                         string dst = Path.GetTempFileName();
+                        try
+                        {
+                            // Clean file
+                            sanitizer.Sanitize(filename, dst);
 
-                        // Clean file
-                        sanitizer.Sanitize(filename, dst);
-
-                        // Replace original file
-                        File.Copy(dst, filename, true);
-                        File.Delete(dst);
+                            // Replace original file
+                            File.Copy(dst, filename, true);
+                        }
+                        finally
+                        {
+                            // A file that fails to clean or copy leaves no temp file behind.
+                            File.Delete(dst);
+                        }
                     }
                     else
                     {

@@ -64,6 +64,7 @@ namespace SanitizerApp.Tests {
         {
             byte[] text = Ascii("GIF89a, not a JPEG");
             string jpg = Write("fake.jpg", text);
+            string[] temps = Directory.GetFiles(Path.GetTempPath(), "tmp*.tmp");
 
             Ui.Run((form, prompts) =>
             {
@@ -72,6 +73,7 @@ namespace SanitizerApp.Tests {
                 Assert.Equal(new[] { "fake.jpg: Not a JPEG file." }, Rows(form));
             });
             Assert.Equal(text, File.ReadAllBytes(jpg));
+            Assert.Empty(Directory.GetFiles(Path.GetTempPath(), "tmp*.tmp").Except(temps));
         }
 
         [Fact]
