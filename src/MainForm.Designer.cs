@@ -36,7 +36,7 @@ namespace SanitizerApp {
             this.clearResultsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lvItems = new Manina.Windows.Forms.ImageListView();
-            this.selectrFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.selectFolderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.contextMenuStrip.SuspendLayout();
@@ -67,7 +67,7 @@ namespace SanitizerApp {
             // 
             this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.browsePicturesToolStripMenuItem,
-            this.selectrFolderToolStripMenuItem,
+            this.selectFolderToolStripMenuItem,
             this.toolStripMenuItem1,
             this.clearResultsToolStripMenuItem,
             this.optionsToolStripMenuItem});
@@ -112,12 +112,12 @@ namespace SanitizerApp {
             this.lvItems.KeyUp += new System.Windows.Forms.KeyEventHandler(this.lvItems_KeyUp);
             this.lvItems.Resize += new System.EventHandler(this.lvItems_Resize);
             // 
-            // selectrFolderToolStripMenuItem
+            // selectFolderToolStripMenuItem
             // 
-            this.selectrFolderToolStripMenuItem.Name = "selectrFolderToolStripMenuItem";
-            this.selectrFolderToolStripMenuItem.Size = new System.Drawing.Size(156, 22);
-            this.selectrFolderToolStripMenuItem.Text = "Select &Folder...";
-            this.selectrFolderToolStripMenuItem.Click += new System.EventHandler(this.selectrFolderToolStripMenuItem_Click);
+            this.selectFolderToolStripMenuItem.Name = "selectFolderToolStripMenuItem";
+            this.selectFolderToolStripMenuItem.Size = new System.Drawing.Size(156, 22);
+            this.selectFolderToolStripMenuItem.Text = "Select &Folder...";
+            this.selectFolderToolStripMenuItem.Click += new System.EventHandler(this.selectFolderToolStripMenuItem_Click);
             // 
             // toolStripMenuItem1
             // 
@@ -155,7 +155,7 @@ namespace SanitizerApp {
         private System.Windows.Forms.ToolStripMenuItem clearResultsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
         private Manina.Windows.Forms.ImageListView lvItems;
-        private System.Windows.Forms.ToolStripMenuItem selectrFolderToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem selectFolderToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
     }

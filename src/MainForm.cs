@@ -258,7 +258,7 @@ namespace SanitizerApp {
                 Process(openFileDialog.FileNames);
             }
         }
-        private void selectrFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        private void selectFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
              if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
